@@ -179,10 +179,8 @@ public class MenuTests : GameTest
         Assert.Equal(GameScene.SELECTION, Top);
     }
 
-    [Fact]
-    public void SoundManagerPlaysEachClipOneShotAndSetsTheBackgroundLoop()
+    private static void PlayEverySound(SoundManager sound)
     {
-        SoundManager sound = Sound();
         sound.PlayButtonClickSound();
         sound.PlaybtnSound();
         sound.PlayCoinSoud();
@@ -191,6 +189,13 @@ public class MenuTests : GameTest
         sound.PlayOpenOvenDoorSound();
         sound.PlayCloseOvenDoorSound();
         sound.PlayOvenProcessSound();
+    }
+
+    [Fact]
+    public void SoundManagerPlaysEachClipOneShotAndSetsTheBackgroundLoop()
+    {
+        SoundManager sound = Sound();
+        PlayEverySound(sound);
         Assert.Equal("[sound] buttonClick\n[sound] play\n[sound] coin\n[sound] eating\n[sound] levelComplete\n[sound] opendoor\n[sound] closedoor\n[sound] ovenwork\n", Log);
         sound.SetBackgroundMusicVolume(0.2f);
         sound.SetBackgroundMusicPitch(1.5f);
@@ -200,15 +205,7 @@ public class MenuTests : GameTest
     [Fact]
     public void AnUnassignedClipIsSkipped()
     {
-        var sound = Obj("SoundManager", null, typeof(AudioSource)).AddComponent<SoundManager>();
-        sound.PlayButtonClickSound();
-        sound.PlaybtnSound();
-        sound.PlayCoinSoud();
-        sound.PlayEatingSound();
-        sound.PlayLevelCompleteSound();
-        sound.PlayOpenOvenDoorSound();
-        sound.PlayCloseOvenDoorSound();
-        sound.PlayOvenProcessSound();
+        PlayEverySound(Obj("SoundManager", null, typeof(AudioSource)).AddComponent<SoundManager>());
         Assert.Equal("", Log);
     }
 
