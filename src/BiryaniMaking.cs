@@ -25,7 +25,8 @@ public class BiryaniMaking : MonoBehaviour
             if (_instance == null)
             {
                 _instance = FindObjectOfType<BiryaniMaking>();
-                DontDestroyOnLoad(Instance.gameObject);
+                if (_instance != null)
+                    DontDestroyOnLoad(Instance.gameObject);
             }
             return _instance;
         }
@@ -88,7 +89,7 @@ public class BiryaniMaking : MonoBehaviour
         param.Add("easetype", easeType);
         param.Add("looptype", loop);
         param.Add("oncomplete", FuncName);
-        iTween.RotateBy(obj, param);
+        iTween.RotateTo(obj, param);
     }
 
     public void OnFunctionalButton()

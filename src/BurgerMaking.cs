@@ -27,7 +27,8 @@ public class BurgerMaking : MonoBehaviour
             if (_instance == null)
             {
                 _instance = FindObjectOfType<BurgerMaking>();
-                DontDestroyOnLoad(Instance.gameObject);
+                if (_instance != null)
+                    DontDestroyOnLoad(Instance.gameObject);
             }
             return _instance;
         }
@@ -90,7 +91,7 @@ public class BurgerMaking : MonoBehaviour
         param.Add("easetype", easeType);
         param.Add("looptype", loop);
         param.Add("oncomplete", FuncName);
-        iTween.RotateBy(obj, param);
+        iTween.RotateTo(obj, param);
     }
 
     public void OnFunctionalButton()

@@ -37,7 +37,8 @@ public class ChineseRiceMaking : MonoBehaviour
             if (_instance == null)
             {
                 _instance = GameObject.FindObjectOfType<ChineseRiceMaking>();
-                DontDestroyOnLoad(ChineseRiceMaking.Instance.gameObject);
+                if (_instance != null)
+                    DontDestroyOnLoad(ChineseRiceMaking.Instance.gameObject);
             }
 
             return _instance;
@@ -107,7 +108,7 @@ public class ChineseRiceMaking : MonoBehaviour
         iTweenProperties.Add("easetype", easeType);
         iTweenProperties.Add("looptype", loop);
         iTweenProperties.Add("oncomplete", FuncName);
-        iTween.RotateBy(obj, iTweenProperties);
+        iTween.RotateTo(obj, iTweenProperties);
     }
     /// <summary>
     /// All step buttons share this handler and are told apart by the selected object's name; the

@@ -41,7 +41,8 @@ public class CupCakeMaking : MonoBehaviour
             if (_instance == null)
             {
                 _instance = FindObjectOfType<CupCakeMaking>();
-                DontDestroyOnLoad(Instance.gameObject);
+                if (_instance != null)
+                    DontDestroyOnLoad(Instance.gameObject);
             }
             return _instance;
         }
@@ -104,7 +105,7 @@ public class CupCakeMaking : MonoBehaviour
         param.Add("easetype", easeType);
         param.Add("looptype", loop);
         param.Add("oncomplete", FuncName);
-        iTween.RotateBy(obj, param);
+        iTween.RotateTo(obj, param);
     }
 
     private void MoveAction(GameObject obj, RectTransform pos, float time, iTween.EaseType actionType)

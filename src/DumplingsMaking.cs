@@ -36,7 +36,8 @@ public class DumplingsMaking : MonoBehaviour
             if (_instance == null)
             {
                 _instance = FindObjectOfType<DumplingsMaking>();
-                DontDestroyOnLoad(Instance.gameObject);
+                if (_instance != null)
+                    DontDestroyOnLoad(Instance.gameObject);
             }
             return _instance;
         }
@@ -102,7 +103,7 @@ public class DumplingsMaking : MonoBehaviour
         param.Add("easetype", easeType);
         param.Add("looptype", loop);
         param.Add("oncomplete", FuncName);
-        iTween.RotateBy(obj, param);
+        iTween.RotateTo(obj, param);
     }
 
 

@@ -80,7 +80,7 @@ public class KababMaking : MonoBehaviour {
         rotate.Add("easetype", easeType);
         rotate.Add("looptype", loop);
         rotate.Add("oncomplete", FuncName);
-        iTween.RotateBy(obj, rotate);
+        iTween.RotateTo(obj, rotate);
     }
 
     void MoveAction(GameObject obj, RectTransform pos, float time, iTween.EaseType actionType)

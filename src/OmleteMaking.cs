@@ -81,7 +81,7 @@ public class OmleteMaking : MonoBehaviour {
         rotate.Add("easetype", easeType);
         rotate.Add("looptype", loop);
         rotate.Add("oncomplete", FuncName);
-        iTween.RotateBy(obj, rotate);
+        iTween.RotateTo(obj, rotate);
     }
  
 

@@ -78,7 +78,7 @@ public class PastaMaking : MonoBehaviour {
         rotate.Add("easetype", easeType);
         rotate.Add("looptype", loop);
         rotate.Add("oncomplete", FuncName);
-        iTween.RotateBy(obj, rotate);
+        iTween.RotateTo(obj, rotate);
     }
      
     public void OnFunctionalButton()

@@ -39,7 +39,8 @@ public class SelectionScript : MonoBehaviour
             if (_instance == null)
             {
                 _instance = GameObject.FindObjectOfType<SelectionScript>();
-                DontDestroyOnLoad(SelectionScript.Instance.gameObject);
+                if (_instance != null)
+                    DontDestroyOnLoad(SelectionScript.Instance.gameObject);
             }
 
             return _instance;

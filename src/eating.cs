@@ -27,6 +27,8 @@ public class eating : MonoBehaviour {
 
     void OnMouseDown()
     {
+        if (!gameObject.GetComponent<UnityEngine.UI.Image>().enabled)
+            return;
         gameObject.GetComponent<UnityEngine.UI.Image>().enabled = false;
         eatingFace.SetActive(true);
         lips.SetActive(false);

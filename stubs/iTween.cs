@@ -1,7 +1,7 @@
 /*
  * A small working replacement for the iTween tween library, not the library: MoveTo (x, y), ScaleTo
- * (scale) and RotateBy (z) add a tween to the object that runs in the frame loop, linearly over
- * "time" seconds, and ends exactly at the target; "oncomplete" is then sent to the object with
+ * (scale), RotateTo and RotateBy (z) add a tween to the object that runs in the frame loop, linearly
+ * over "time" seconds, and ends exactly at the target; "oncomplete" is then sent to the object with
  * SendMessage. "speed", "easetype" and "looptype" are accepted: every tween is linear and plays once.
  */
 using System;
@@ -43,6 +43,13 @@ public class iTween : MonoBehaviour
     {
         Vector3 start = target.transform.eulerAngles;
         Launch(target, args, start, new Vector3(start.x, start.y, start.z + 360 * Number(args, "z", 0)), v => target.transform.eulerAngles = v);
+    }
+
+    /// <summary>The angle is in degrees, as in iTween.</summary>
+    public static void RotateTo(GameObject target, Hashtable args)
+    {
+        Vector3 start = target.transform.eulerAngles;
+        Launch(target, args, start, new Vector3(start.x, start.y, Number(args, "z", start.z)), v => target.transform.eulerAngles = v);
     }
 
     private static float Number(Hashtable args, string key, float fallback)

@@ -63,12 +63,14 @@ public class CookingScreenTests : GameTest
     [Fact]
     public void BiryaniStepsToItsThirdPartAndUnlocksPizza()
     {
+        Assert.Null(BiryaniMaking.Instance);
         Leave(Cook<BiryaniMaking>(GameScene.BIRYANI, "nextStoveButton nextbirayniButton"), "pizza");
     }
 
     [Fact]
     public void BurgerStartsTheMincerStepsToItsFourthPartAndUnlocksKabab()
     {
+        Assert.Null(BurgerMaking.Instance);
         BurgerMaking burger = Cook<BurgerMaking>(GameScene.BURGER, "nextIngredientButton nextStoveButton nextburgerButton", b => b.mincer.AddComponent<Animator>().enabled = false, "powerButton");
         Assert.True(Click("powerButton"));
         Assert.True(burger.mincer.GetComponent<Animator>().enabled && !burger.hand.activeSelf);

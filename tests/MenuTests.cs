@@ -141,6 +141,7 @@ public class MenuTests : GameTest
     [Fact]
     public void SavedFlagsUnlockDishesAndEachDishButtonOpensItsScreen()
     {
+        Assert.Null(SelectionScript.Instance);
         SelectionScript selection = SelectionScreen();
         Assert.All(DishFields, field => Assert.True(Locked(selection, field)));
         foreach (string flag in DishFlags)
