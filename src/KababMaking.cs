@@ -53,8 +53,8 @@ public class KababMaking : MonoBehaviour {
     private void MoveToFunction(GameObject obj, Vector3 position, float speed, float time, iTween.EaseType easeType)
     {
         Hashtable hash = new Hashtable();
-        hash.Add("x", (float)position.x);
-        hash.Add("y", (float)position.y);
+        hash.Add("x", position.x);
+        hash.Add("y", position.y);
         hash.Add("speed", speed);
         hash.Add("time", time);
         hash.Add("easetype", easeType);
