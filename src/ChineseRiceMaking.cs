@@ -97,7 +97,7 @@ public class ChineseRiceMaking : MonoBehaviour
         iTween.RotateBy(obj, iTweenProperties);
     }
     /// <summary>
-    /// Calls iTween.RotateBy, so rotation is an amount added to the current z; FuncName is the
+    /// Calls iTween.RotateTo, so rotation is the z angle to end at; FuncName is the
     /// method iTween calls when the tween finishes.
     /// </summary>
     private void RotateToFunction(GameObject obj, float rotation, float speed, iTween.EaseType easeType, iTween.LoopType loop, string FuncName)
